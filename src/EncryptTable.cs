@@ -1,0 +1,104 @@
+namespace Offline_Login
+{
+    using System.Data;
+    using System.IO;
+    using System.Security.Cryptography;
+    using System.Text;
+    using System.Windows.Forms;
+    using System.Xml.Serialization;
+
+    public class EncryptTable
+    {
+        private static string _DECKey = "?ik?????";
+        public static string localPath = (Application.StartupPath + @"\Client.Pub.ALROZO.xml");
+
+        public static void EncryptDataTable(DataTable dt)
+        {
+            if (!Directory.Exists(Path.GetDirectoryName(localPath)))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(localPath));
+            }
+            byte[] bytes = null;
+            MemoryStream ms = new MemoryStream();
+            dt.WriteXml(ms, XmlWriteMode.IgnoreSchema);
+            bytes = ms.ToArray();
+            bytes = EncryptStream(bytes, _DECKey);
+            FileStream stream = new FileStream(localPath, FileMode.Create);
+            stream.Write(bytes, 0, bytes.Length);
+            stream.Close();
+        }
+
+        private static byte[] EncryptStream(byte[] bytes, string strEncrKey)
+        {
+            byte[] buffer4;
+            byte[] buffer = null;
+            byte[] iV = new byte[] { 0x12, 0x34, 0x56, 120, 0x90, 0xab, 0xcd, 0xef };
+            try
+            {
+                buffer = Encoding.UTF8.GetBytes(strEncrKey.Substring(0, strEncrKey.Length));
+                DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
+                MemoryStream stream = new MemoryStream();
+                CryptoStream stream2 = new CryptoStream(stream, provider.CreateEncryptor(buffer, iV), CryptoStreamMode.Write);
+                stream2.Write(bytes, 0, bytes.Length);
+                stream2.FlushFinalBlock();
+                buffer4 = stream.ToArray();
+            }
+            catch
+            {
+                buffer4 = null;
+            }
+            return buffer4;
+        }
+
+        public static DataTable ReadDataTableFromXml()
+        {
+            return DecryptDataTable();
+        }
+
+        private static DataTable ReadDataTableFromXml(MemoryStream ms)
+        {
+            DataSet set = new DataSet();
+            set.ReadXml(ms);
+            if (set.Tables.Count > 0)
+            {
+                return set.Tables[0];
+            }
+            return null;
+        }
+
+        private static DataTable DecryptDataTable()
+        {
+            FileStream stream = new FileStream(localPath, FileMode.Open);
+            byte[] buffer = new byte[stream.Length];
+            stream.Read(buffer, 0, (int)stream.Length);
+            stream.Close();
+            buffer = DecryptStream(buffer);
+            MemoryStream ms = new MemoryStream();
+            ms.Write(buffer, 0, buffer.Length);
+            ms.Position = 0L;
+            return ReadDataTableFromXml(ms);
+        }
+
+        private static byte[] DecryptStream(byte[] bytes)
+        {
+            byte[] buffer4;
+            byte[] buffer = null;
+            byte[] iV = new byte[] { 0x12, 0x34, 0x56, 120, 0x90, 0xab, 0xcd, 0xef };
+            try
+            {
+                buffer = Encoding.UTF8.GetBytes(_DECKey.Substring(0, 8));
+                DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
+                MemoryStream stream = new MemoryStream();
+                CryptoStream stream2 = new CryptoStream(stream, provider.CreateDecryptor(buffer, iV), CryptoStreamMode.Write);
+                stream2.Write(bytes, 0, bytes.Length);
+                stream2.FlushFinalBlock();
+                buffer4 = stream.ToArray();
+            }
+            catch
+            {
+                buffer4 = null;
+            }
+            return buffer4;
+        }
+    }
+}

@@ -17,6 +17,7 @@ namespace Offline_Login
         /// </summary>
         public static int CheckPWD(string employeeCode, string employeePWD)
         {
+            dataTable.Clear();
             if (System.IO.File.Exists(EncryptTable.localPath))
             {
                 DataTable dt = EncryptTable.ReadDataTableFromXml();

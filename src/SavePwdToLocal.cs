@@ -13,6 +13,7 @@ namespace Offline_Login
 
         public static void Save(UserInfo userInfo)
         {
+            dataTable.Clear();
             if (System.IO.File.Exists(EncryptTable.localPath))//如果存在
             {
                 DataTable dt = EncryptTable.ReadDataTableFromXml();

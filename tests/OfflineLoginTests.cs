@@ -47,6 +47,17 @@ namespace Tests
         }
 
         [Fact]
+        public void SaveAgainReplacesTheUsersPassword()
+        {
+            Save(6, "a1");
+            Assert.Equal(0, OfflineLoginCheck.CheckPWD("6", "a1"));
+            Save(6, "a2");
+            Assert.Equal(1, OfflineLoginCheck.CheckPWD("6", "a1"));
+            Assert.Equal(0, OfflineLoginCheck.CheckPWD("6", "a2"));
+            Assert.Equal(1, EncryptTable.ReadDataTableFromXml().Rows.Count);
+        }
+
+        [Fact]
         public void EncryptedTableReadsBackAndHidesItsValues()
         {
             DataTable table = new DataTable("t");

@@ -30,7 +30,7 @@ namespace Offline_Login
 
         private static byte[] EncryptStream(byte[] bytes, string strEncrKey)
         {
-            byte[] buffer4;
+            byte[] result;
             byte[] buffer = null;
             byte[] iV = new byte[] { 0x12, 0x34, 0x56, 120, 0x90, 0xab, 0xcd, 0xef };
             try
@@ -38,16 +38,16 @@ namespace Offline_Login
                 buffer = Encoding.UTF8.GetBytes(strEncrKey.Substring(0, strEncrKey.Length));
                 DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
                 MemoryStream stream = new MemoryStream();
-                CryptoStream stream2 = new CryptoStream(stream, provider.CreateEncryptor(buffer, iV), CryptoStreamMode.Write);
-                stream2.Write(bytes, 0, bytes.Length);
-                stream2.FlushFinalBlock();
-                buffer4 = stream.ToArray();
+                CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateEncryptor(buffer, iV), CryptoStreamMode.Write);
+                cryptoStream.Write(bytes, 0, bytes.Length);
+                cryptoStream.FlushFinalBlock();
+                result = stream.ToArray();
             }
             catch
             {
-                buffer4 = null;
+                result = null;
             }
-            return buffer4;
+            return result;
         }
 
         public static DataTable ReadDataTableFromXml()
@@ -81,7 +81,7 @@ namespace Offline_Login
 
         private static byte[] DecryptStream(byte[] bytes)
         {
-            byte[] buffer4;
+            byte[] result;
             byte[] buffer = null;
             byte[] iV = new byte[] { 0x12, 0x34, 0x56, 120, 0x90, 0xab, 0xcd, 0xef };
             try
@@ -89,16 +89,16 @@ namespace Offline_Login
                 buffer = Encoding.UTF8.GetBytes(_DECKey.Substring(0, 8));
                 DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
                 MemoryStream stream = new MemoryStream();
-                CryptoStream stream2 = new CryptoStream(stream, provider.CreateDecryptor(buffer, iV), CryptoStreamMode.Write);
-                stream2.Write(bytes, 0, bytes.Length);
-                stream2.FlushFinalBlock();
-                buffer4 = stream.ToArray();
+                CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateDecryptor(buffer, iV), CryptoStreamMode.Write);
+                cryptoStream.Write(bytes, 0, bytes.Length);
+                cryptoStream.FlushFinalBlock();
+                result = stream.ToArray();
             }
             catch
             {
-                buffer4 = null;
+                result = null;
             }
-            return buffer4;
+            return result;
         }
     }
 }

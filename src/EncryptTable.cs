@@ -18,10 +18,9 @@ namespace Offline_Login
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(localPath));
             }
-            byte[] bytes = null;
             MemoryStream ms = new MemoryStream();
             dt.WriteXml(ms, XmlWriteMode.IgnoreSchema);
-            bytes = ms.ToArray();
+            byte[] bytes = ms.ToArray();
             bytes = EncryptStream(bytes, _DECKey);
             FileStream stream = new FileStream(localPath, FileMode.Create);
             stream.Write(bytes, 0, bytes.Length);
@@ -32,10 +31,10 @@ namespace Offline_Login
         {
             byte[] result;
             byte[] buffer = null;
-            byte[] iV = new byte[] { 0x12, 0x34, 0x56, 120, 0x90, 0xab, 0xcd, 0xef };
+            byte[] iV = new byte[] { 0x12, 0x34, 0x56, 0x78, 0x90, 0xab, 0xcd, 0xef };
             try
             {
-                buffer = Encoding.UTF8.GetBytes(strEncrKey.Substring(0, strEncrKey.Length));
+                buffer = Encoding.UTF8.GetBytes(strEncrKey);
                 DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
                 MemoryStream stream = new MemoryStream();
                 CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateEncryptor(buffer, iV), CryptoStreamMode.Write);
@@ -75,7 +74,7 @@ namespace Offline_Login
             buffer = DecryptStream(buffer);
             MemoryStream ms = new MemoryStream();
             ms.Write(buffer, 0, buffer.Length);
-            ms.Position = 0L;
+            ms.Position = 0;
             return ReadDataTableFromXml(ms);
         }
 
@@ -83,7 +82,7 @@ namespace Offline_Login
         {
             byte[] result;
             byte[] buffer = null;
-            byte[] iV = new byte[] { 0x12, 0x34, 0x56, 120, 0x90, 0xab, 0xcd, 0xef };
+            byte[] iV = new byte[] { 0x12, 0x34, 0x56, 0x78, 0x90, 0xab, 0xcd, 0xef };
             try
             {
                 buffer = Encoding.UTF8.GetBytes(_DECKey.Substring(0, 8));

@@ -8,7 +8,7 @@ namespace Common.CommonTools.Pub
 
     public static class EncryptDecrypt
     {
-        private static byte[] iV = new byte[] { 0x12, 0x34, 0x56, 120, 0x90, 0xab, 0xcd, 0xef };
+        private static byte[] iV = new byte[] { 0x12, 0x34, 0x56, 0x78, 0x90, 0xab, 0xcd, 0xef };
 
         public static string DesEncrypt(string text, string strEncrKey)
         {
